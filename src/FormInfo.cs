@@ -4,7 +4,7 @@ namespace WavCutter
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
-    using WavCutter.Properties;
+    using global::WavCutter.Properties;
     using System.Diagnostics;
 
     public partial class FormInfo : Form

@@ -332,8 +332,8 @@ namespace WavCutter
 
             
             // The Shift key is read at click time, so menu items that call this handler also get
-            // the equal-division dialog when Shift is held.
-            if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
+            // the equal-division dialog when Shift is held; the equal-division item always gets it.
+            if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift || sender == equalDivisionMenuItem)
             {
                 // Shiftが押されてたら、等分割ダイアログを表示
                 var dlgWavSplitSetting = new DlgWavSplitSetting();
@@ -687,7 +687,7 @@ namespace WavCutter
                     }
                 case ("equalDivisionMenuItem"):
                     {
-                        BtnSplitWavFile_Click(null, null);
+                        BtnSplitWavFile_Click(equalDivisionMenuItem, null);
                         break;
                     }
                 case ("settingsMenuItem"):

@@ -23,12 +23,13 @@ namespace WavCutter {
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new FormMain());
             } catch (Exception e) {
-                // A corrupt user settings file shows up as a ConfigurationErrorsException wrapped
-                // as the inner exception. The file is deleted and the app restarts, so it comes
-                // back with defaults.
-                if (e.InnerException != null && e.InnerException is ConfigurationErrorsException) {
+                // A corrupt user settings file shows up as a ConfigurationErrorsException, itself
+                // (Mono) or wrapped as the inner exception. The file is deleted and the app
+                // restarts, so it comes back with defaults.
+                var configError = (e as ConfigurationErrorsException) ?? (e.InnerException as ConfigurationErrorsException);
+                if (configError != null) {
                     MessageBox.Show(Properties.Resources.RestartAppForCorruptedSettingsFile, "WavCutter");
-                    File.Delete(((ConfigurationErrorsException)e.InnerException).Filename);
+                    File.Delete(configError.Filename);
                     Application.Restart();
                 } else {
                     throw e;

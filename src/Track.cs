@@ -140,12 +140,12 @@ namespace WavCutter {
             internal bool IsSame() {
                 return Track.StartPos == StartPos
                     && Track.SampleCount == SampleCount
-                    && Track.SampleBuf.Length == SampleBufLength;
+                    && Track.SampleBufLen == SampleBufLength;
             }
             internal void Renew() {
                 StartPos = Track.StartPos;
                 SampleCount = Track.SampleCount;
-                SampleBufLength = Track.SampleBuf.Length;
+                SampleBufLength = Track.SampleBufLen;
             }
         }
         private PrevSample prevSample;
@@ -266,6 +266,8 @@ namespace WavCutter {
                     Player.Stop();
                     Player.Stream = memoryStream;
                 }
+                // Loaded here, before finally closes the stream, so Play does not read it later.
+                Player.Load();
                 Player.Play();
             } finally {
                 if(bw != null) bw.Close();

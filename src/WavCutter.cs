@@ -74,7 +74,7 @@ namespace WavCutter {
 		/// <summary>
 		/// 音声データファイルのデータ部長さ（byte）
 		/// </summary>
-		public Boolean DataChunkLengthIsZero { get; private set; }
+		public Boolean DataChunkLengthIsZero { get; internal set; }
 
 		/// <summary>
 		/// 音声データファイルのパス
@@ -153,6 +153,7 @@ namespace WavCutter {
 				Chunk = new Chunk();
 				//トラックを分割
 				Chunk.ReadDataChunk(reader, Tracks, progressMonitor, SplitType, Factor);
+				SplitSilentTrailer(Tracks.List[Tracks.List.Count - 1], Chunk.SilentTrailerCount, reader);
 
 			} finally {
 				if (reader != null) {
@@ -274,9 +275,9 @@ namespace WavCutter {
 			int percent = 0;
 
 			if (Config.DeleteOldFiles.IsTrue) {	//書き出し先の古いトラックファイル001~999.wavを削除
-				// Matches only names of one to three digits right after a path separator, such as
-				// 007.wav, so other WAV files stay.
-				Regex outFileNameRule = new Regex("\\\\[0-9]{1,3}\\.wav$", RegexOptions.IgnoreCase);
+				// Matches only names of one to three digits right after a path separator (\ or /), such
+				// as 007.wav, so other WAV files stay.
+				Regex outFileNameRule = new Regex("[\\\\/][0-9]{1,3}\\.wav$", RegexOptions.IgnoreCase);
 				//書き出し先フォルダのファイルを探索
 				foreach (string file in Directory.GetFiles(outFolder)) {
 					if (outFileNameRule.IsMatch(file)) {
@@ -303,10 +304,11 @@ namespace WavCutter {
 
 				string fullPath = outFolder + track.FileName;
 				FileStream srcReader = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
-				// CreateNew throws if the file exists; the catch below then skips that track.
-				BinaryWriter writer = new BinaryWriter(new FileStream(fullPath, FileMode.CreateNew, FileAccess.Write), Encoding.ASCII);
+				BinaryWriter writer = null;
 
 				try {
+					// CreateNew throws if the file exists; the catch below then skips that track.
+					writer = new BinaryWriter(new FileStream(fullPath, FileMode.CreateNew, FileAccess.Write), Encoding.ASCII);
 					FMT.WriteWavHeader(writer, track , track.ByteLength);
 					// The data chunk size follows the "data" tag that WriteWavHeader ends with.
 					writer.Write(track.ByteLength);

@@ -483,6 +483,15 @@ namespace WavCutter.Properties {
         }
         
         /// <summary>
+        ///   分割数は 2 以上を入力してください
+        /// </summary>
+        internal static string msg_NumSplitFileUnderMin {
+            get {
+                return ResourceManager.GetString("msg_NumSplitFileUnderMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   保存先フォルダが設定されていません。
         /// </summary>
         internal static string msg_OutFolderNotSet {
