@@ -88,6 +88,34 @@ namespace WavCutter.Tests
         }
 
         [Fact]
+        public void LastResultIsDroppedWhenTheWavFileChanged()
+        {
+            Ui.Run(() =>
+            {
+                Split(Path3);
+                Settings.Default.LastResult = new ResultXml(Path3, Cutter.Tracks).OuterXml;
+                File.AppendAllText(Path3, "x");
+                Start();
+                Assert.Empty(Names);
+                Assert.Equal("", Settings.Default.LastResult);
+            });
+        }
+
+        [Fact]
+        public void UpdateCheckFailureStaysSilent()
+        {
+            Ui.Run(() =>
+            {
+                Config.UpdateCheck.SetValueWithString("True");
+                Config.SaveValues();
+                Start();
+                var end = DateTime.Now.AddSeconds(3);
+                Ui.Pump(() => DateTime.Now > end);
+                Assert.Empty(Seen);
+            });
+        }
+
+        [Fact]
         public void DroppingChoosesTheWavFileOrTheOutputFolder()
         {
             Ui.Run(() =>
@@ -329,11 +357,14 @@ namespace WavCutter.Tests
                 Assert.Contains(Resources.msg_ShouldBeNumber, Seen.Last());
                 Assert.Equal(99u, Config.MaxSplit.Value);
 
-                edit("SampleBufSec", "4");
-                Ui.Call(settings, "BtnSave_Click", null, EventArgs.Empty);
-                Assert.Equal(4u, Settings.Default.SampleBufSec);
-                Assert.Equal(Wav.Frames(4) * 2, Cutter.Tracks.List[1].SampleBuf.Length);
-                Assert.False(Config.SampleBufSecChanged);
+                foreach (uint sec in new uint[] { 6, 4 })
+                {
+                    edit("SampleBufSec", sec.ToString());
+                    Ui.Call(settings, "BtnSave_Click", null, EventArgs.Empty);
+                    Assert.Equal(sec, Settings.Default.SampleBufSec);
+                    Assert.Equal(Wav.Frames(sec) * 2, Cutter.Tracks.List[1].SampleBuf.Length);
+                    Assert.False(Config.SampleBufSecChanged);
+                }
 
                 Ui.Call(settings, "BtnResetValues_Click", null, EventArgs.Empty);
                 Assert.Equal(10u, Config.SampleBufSec.Value);
