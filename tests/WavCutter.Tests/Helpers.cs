@@ -176,7 +176,6 @@ namespace WavCutter.Tests
         protected TestBase()
         {
             Config.ResetWithInitilaValues();
-            Config.SaveValues();
             Config.UpdateCheck.SetValueWithString("False");
             Config.SaveValues();
             Properties.Settings.Default.Ver = "1.2";   // as Program.Main stores it
