@@ -174,8 +174,8 @@ namespace WavCutter {
                 br.BaseStream.Seek(seekSize, SeekOrigin.Current);
                 // Counts how many frames would run past the end of the stream. Zero or less means
                 // the window fits.
-                UnfilledTail = (int)(br.BaseStream.Position-br.BaseStream.Length)/WavCutter.FMT.BytesPerSample + bufLen;
-                long lTail = UnfilledTail <= 0 ? bufLen : UnfilledTail;
+                UnfilledTail = (int)(br.BaseStream.Position-br.BaseStream.Length)/WavCutter.FMT.BytesPerSample + bufLen - Math.Max(UnfilledTop, 0);
+                long lTail = UnfilledTail <= 0 ? bufLen : bufLen - UnfilledTail;
                 Sample waveFmt = Sample.GetInstance();
                 for(int i = 0; i < bufLen; i++) {
                     try {

@@ -18,6 +18,7 @@ namespace WavCutter.Tests
             // An odd-sized LIST chunk with its pad byte comes before the data.
             byte[] list = Encoding.ASCII.GetBytes("LIST\u0005\0\0\0abcde\0");
             string path = Wav.Write("three.wav", ThreeTones, 44100, 2, 16, list);
+            Config.SampleBufSec.SetValueWithString("13");   // longer than the file, half shorter than the last start
             var monitor = new Monitor();
             Split(path, monitor: monitor);
 
@@ -27,8 +28,16 @@ namespace WavCutter.Tests
             Assert.Equal(Wav.Frames(12, 44100), WavCutter.Chunk.SampleCount);
             Assert.Equal(0, monitor.Reports.First());
             Assert.Equal(100, monitor.Reports.Last());
-            // Each new track's window is filled while the split runs.
-            Assert.Contains(Cutter.Tracks.List[1].SampleBuf.Cast<short>(), s => s != 0);
+            // Each track's window, filled while the split runs, holds its own frames from the centre
+            // on, and only what lies past the file's end counts as unfilled.
+            foreach (Track t in Cutter.Tracks.List)
+            {
+                short[,] own = t.CopyFullTrackSamples(new BinaryReader(File.OpenRead(path)));
+                Assert.Equal(Enumerable.Range(0, t.SampleCount).Select(k => own[k, 0]),
+                    Enumerable.Range(t.SampleBufHalfLength, t.SampleCount).Select(k => t.SampleBuf[k, 0]));
+            }
+            Track last = Cutter.Tracks.List.Last();
+            Assert.Equal(last.SampleBufHalfLength - last.SampleCount, last.UnfilledTail);
         }
 
         [Theory]
