@@ -95,7 +95,8 @@ namespace WavCutter
                 // one track.
                 if (WavCutter.Tracks != null && WavCutter.Tracks.List.Count > 0)
                 {
-                    SetSplitFileGridView(true);
+                    // The saved output flags are shown as they were, not worked out again.
+                    SetSplitFileGridView(false);
                     FormWaveView.Instance(WavCutter).DrawWaveImage(WavCutter.Tracks.List[0], null);
                     return true;
                 }
@@ -278,7 +279,7 @@ namespace WavCutter
         {
             try
             {
-                WavCutter.SplitWavFile(txWavFile.Text, this);
+                WavCutter.SplitWavFile((string)e.Argument, this);
             }
             catch (Exception ex)
             {
@@ -308,7 +309,7 @@ namespace WavCutter
             // letters.
             splitWavFileMenuItem.Enabled = equalDivisionMenuItem.Enabled = btnSplitWavFile.Enabled = (enabled && txWavFile.Text.ToLower().EndsWith(".wav"));
             // Writing needs at least one row in the grid.
-            writeSplitWavFilesMenuItem.Enabled = btnDoWriteSplitFiles.Enabled = (dataGridView1.Rows.Count > 0);
+            writeSplitWavFilesMenuItem.Enabled = btnDoWriteSplitFiles.Enabled = (enabled && dataGridView1.Rows.Count > 0);
             // Playback needs a selected cell and a visible wave view, and is off while a track is
             // already playing.
             btnPlayBack.Enabled = soundPlayPauseMenuItem.Enabled = (dataGridView1.SelectedCells.Count > 0
@@ -361,9 +362,11 @@ namespace WavCutter
             {
                 // The checks run before any state changes, so a thrown error leaves the grid and
                 // the buttons as they were.
-                PrepareToSplitWavFile();
+                if (PrepareToSplitWavFile() == false) return;
                 SetButtonEnabledState(false);
                 splitWavFileMenuItem.Enabled = false;
+                // The button stays on in its Cancel role, so the running split can be stopped.
+                btnSplitWavFile.Enabled = true;
                 btnSplitWavFile.Tag = "Cancel";
                 btnSplitWavFile.Image = Properties.Resources.Cancel;
                 FormWaveView.Instance(WavCutter).ClearWaveImage();
@@ -373,7 +376,7 @@ namespace WavCutter
                 WavCutter.Factor = factor;
                 // The split runs on the worker. Rows come back through Worker_ProgressChanged, and
                 // the buttons are restored in OnCompleted.
-                worker.RunWorkerAsync();
+                worker.RunWorkerAsync(txWavFile.Text);
             }
             catch (Exception ex)
             {
@@ -385,7 +388,7 @@ namespace WavCutter
             progressBar1.Value = 0;
         }
 
-        private void PrepareToSplitWavFile()
+        private bool PrepareToSplitWavFile()
         {
             // Playback is paused first so that a track being played is not in use while its list
             // is rebuilt.
@@ -408,13 +411,15 @@ namespace WavCutter
                 if (txWavFile.Text.ToLower().EndsWith(".wav") == false) throw new Exception(Properties.Resources.msg_InvalidWavFile + txWavFile.Text);
                 if(WavCutter.TrackCount > 0)
                 {
-                    MessageBox.Show(Properties.Resources.msg_ConfirmToClearPrevResult, Properties.Resources.msg_Confirm, MessageBoxButtons.OKCancel);
+                    // Cancel keeps the previous result, and no split starts.
+                    if (MessageBox.Show(Properties.Resources.msg_ConfirmToClearPrevResult, Properties.Resources.msg_Confirm, MessageBoxButtons.OKCancel) != DialogResult.OK) return false;
                 }
             }
             catch (Exception ex)
             {
                 throw new Exception(ex.Message + "\n" + ex.StackTrace);
             }
+            return true;
         }
 
         //. 分割済みのWAVファイルを書き出す

@@ -85,13 +85,10 @@ namespace WavCutter
 
         private void Play()
         {
-            // Playback begins near the sample at the picture's left edge; once the picture has
-            // moved right this would be negative, so it is clamped to zero.
+            // Playback begins near the split point under the centre line. Like the wave view's
+            // offset, this is the picture's Left in samples, and it is negative once the picture
+            // has moved left.
             int offset = (int)((_pictureBox1.Left - 1) * _SamplePerPixel);
-            if (offset < 0)
-            {
-                offset = 0;
-            }
             track.Play(FullTrackSamleBuf, offset, this);
         }
 
@@ -188,6 +185,7 @@ namespace WavCutter
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                btnCancel.Enabled = btnSplit.Enabled = true;
             }
         }
     }

@@ -186,7 +186,8 @@ namespace WavCutter
 
         protected override void PictureBox1_MouseDown(object sender, MouseEventArgs e)
         {
-            if (FormMain.Instance.IsBackgroundWorkerBusy)
+            // Nothing is shown once the wave image was cleared, so there is nothing to move.
+            if (FormMain.Instance.IsBackgroundWorkerBusy || track == null)
             {
                 return;
             }
@@ -194,6 +195,11 @@ namespace WavCutter
             // Kept before anything changes so MouseUp can undo a refused move.
             PrevPicuterBoxLeft = pictureBox1.Left;
             PrevSampleBufPositionOffset = track.SampleBufPositionOffset;
+            if (e.Button == MouseButtons.Right)
+            {
+                // The split menu computes its offset from where this right click landed.
+                RightMouseLocation = e.Location;
+            }
 
             // The first track has nothing before it, so no drag is ever started for it; the title
             // says why.
@@ -207,11 +213,6 @@ namespace WavCutter
             if (track.Prev != null)
             {
                 PrevMouseX = e.Location.X;
-            }
-            if (e.Button == MouseButtons.Right)
-            {
-                // The split menu computes its offset from where this right click landed.
-                RightMouseLocation = e.Location;
             }
         }
 
@@ -281,7 +282,7 @@ namespace WavCutter
                 // Integer division turns sample counts into pixels, so a remainder smaller than
                 // one pixel is not shaded: 1,200 samples at 500 per pixel shade 2 pixels.
                 var top = track.UnfilledTop / samplesPerPixel;
-                g.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(0, 0, top, _pictureBox1.Height));
+                g.FillRectangle(Brushes.LightGray, new Rectangle(0, 0, top, _pictureBox1.Height));
             }
 
             if (track.UnfilledTail > 0)
@@ -289,7 +290,7 @@ namespace WavCutter
                 var x = track.UnfilledTail / samplesPerPixel;
                 // The tail strip is right-aligned to the picture width.
                 var left = _pictureBox1.Width - x;
-                g.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(left, 0, x, _pictureBox1.Height));
+                g.FillRectangle(Brushes.LightGray, new Rectangle(left, 0, x, _pictureBox1.Height));
             }
         }
 
@@ -307,9 +308,8 @@ namespace WavCutter
             var endLineX = track.SampleCount / samplesPerPixel;
             if (endLineX < _pictureBox1.Width / 2)
             {
-                var pen = new Pen(Color.Cyan, 1);
                 endLineX = endLineX + (_pictureBox1.Width / 2) - _pictureBox1.Left;
-                g.DrawLine(pen, endLineX, 0, endLineX, _pictureBox1.Height);
+                g.DrawLine(Pens.Cyan, endLineX, 0, endLineX, _pictureBox1.Height);
             }
         }
     }

@@ -258,6 +258,7 @@ namespace WavCutter
                     int dX = (int)Math.Round( px );
                     g.DrawLine( dashedLinePen, dX, 0, dX, this._pictureBox1.Height );
                 }
+                dashedLinePen.Dispose();
             }
 
             // Drawn after the waves so the axis stays visible.
@@ -274,7 +275,10 @@ namespace WavCutter
 
 			g.Dispose();
 
+			// The bitmap shown before is released once replaced, as nothing else holds it.
+			Image shownBefore = this._pictureBox1.Image;
 			this._pictureBox1.Image = bm;
+			if (shownBefore != null) shownBefore.Dispose();
 		}
 
 		protected virtual void PaintEmptyPart( Track track, int samplesPerPixel, Graphics g )

@@ -64,10 +64,10 @@ namespace WavCutter {
                 string[] newVer = Ver.Split('.');
                 string[] ver = currentVer.Split('.');
                 // Compares dotted parts from the left, and a missing part counts as 0. For
-                // example, 1.10 against 1.9 gives 10 > 9, so it reports an update. The bound uses
-                // string lengths, not part counts. A non-numeric part throws, which is caught and
+                // example, 1.10 against 1.9 gives 10 > 9, so it reports an update. Every part of
+                // the longer version is compared. A non-numeric part throws, which is caught and
                 // returns false.
-                for(int ind = 0; ind < currentVer.Length && ind < Ver.Length; ind++) {
+                for(int ind = 0; ind < ver.Length || ind < newVer.Length; ind++) {
                     int newNum = ind < newVer.Length ? int.Parse(newVer[ind]) : 0;
                     int num = ind < ver.Length ? int.Parse(ver[ind]) : 0;
                     if(newNum > num) return true;

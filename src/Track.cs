@@ -160,8 +160,6 @@ namespace WavCutter {
             try {
                 if(prevSample!=null && prevSample.IsSame()) return false;
                 int bufLen = SetSampleBuf();
-                if(prevSample == null) prevSample = new PrevSample(this);
-                prevSample.Renew();
 
                 long bkSeekPos = br.BaseStream.Position;
                 br.BaseStream.Seek(SeekPos, SeekOrigin.Begin);
@@ -190,6 +188,8 @@ namespace WavCutter {
                     } catch(Exception) { break; }
                 }
                 br.BaseStream.Seek(bkSeekPos, SeekOrigin.Begin);
+                if(prevSample == null) prevSample = new PrevSample(this);
+                prevSample.Renew();
                 return true;
             } catch (Exception) { return false; }
         }
@@ -241,7 +241,8 @@ namespace WavCutter {
                 // The main wave view does not play when the offset lies beyond the first quarter
                 // of the buffer.
                 if(waveView is FormWaveView && q < sampleBufPositionOffset) return;
-                if(sampleBufPositionOffset < 0) buflen += sampleBufPositionOffset*WavCutter.FMT.BytesPerSample;
+                // The playback data is 16-bit stereo, 4 bytes a frame, whatever the source format.
+                if(sampleBufPositionOffset < 0) buflen += sampleBufPositionOffset*4;
                 if(buflen < MinTrackLength) return;
 
                 q -= sampleBufPositionOffset;
@@ -284,8 +285,8 @@ namespace WavCutter {
         public static int MinTrackLength = 100;
 		/// <summary>
 		/// Moves the split point by the change in offset. It keeps at least MinTrackLength frames
-		/// from the chunk start, from the chunk end and from the next track. Counts are adjusted
-		/// before StartPos changes, since AdjustCounts reads the old offset.
+		/// from the chunk start, from the chunk end, and from the previous and next tracks. Counts
+		/// are adjusted before StartPos changes, since AdjustCounts reads the old offset.
 		/// </summary>
 		public int SetSampleBufPositionOffset(int x) {
 			if(SampleBufPositionOffset != x) {
@@ -293,6 +294,7 @@ namespace WavCutter {
 				int newStartPos = StartPos+diff;
                 if(WavCutter.Chunk.SampleCount - newStartPos < MinTrackLength ||
                     newStartPos < MinTrackLength ||
+					(Prev != null && newStartPos < Prev.StartPos+MinTrackLength) ||
 					(Next != null && newStartPos > Next.StartPos-MinTrackLength))
 					throw new Exception(Properties.Resources.msg_InvalidSplitPos);
 				AdjustCounts(x);
@@ -332,9 +334,9 @@ namespace WavCutter {
             } else {    // SampleBufPositionOffset move forward
                 SilentCount += silentCount;
                 LoudCount += loudCount;
-                if(Next != null) {
-                    Next.SilentCount -= silentCount;
-                    Next.LoudCount -= loudCount;
+                if(Prev != null) {
+                    Prev.SilentCount -= silentCount;
+                    Prev.LoudCount -= loudCount;
                 }
             }
         }
@@ -389,14 +391,15 @@ namespace WavCutter {
         }
 
         public void SplitTrack(short[,] buf, int offset) {
-            if(offset < MinTrackLength || offset > buf.Length-MinTrackLength) {
+            if(offset < MinTrackLength || offset > buf.Length/2-MinTrackLength) {
                 throw new Exception(Properties.Resources.msg_InvalidSplitPos);
             }
             var newTrack = new Track(StartPos+offset, Owner);
             newTrack.InsertAfter(this);
         }
         public void SplitTrack2(int nextTrackOffset) {
-            if(Math.Abs(nextTrackOffset) < MinTrackLength) {
+            // The new track must start inside this one, as it is linked in after it.
+            if(nextTrackOffset < MinTrackLength || nextTrackOffset > SampleCount-MinTrackLength) {
                 throw new Exception(Properties.Resources.msg_InvalidSplitPos);
             }
             int newPos = StartPos+nextTrackOffset;

@@ -319,8 +319,10 @@ namespace WavCutter {
 					writer.Write(buf);
 
 				} catch (Exception) {
-					// A failed track is skipped and the remaining tracks are still written; both
+					// A track whose file already exists is skipped and the rest are still written.
+					// A failed write deletes its partial file and is reported to the caller; both
 					// streams close in finally.
+					if (writer != null) { writer.Close(); File.Delete(fullPath); throw; }
 					continue;
 				} finally {
 					if (srcReader != null) {

@@ -79,10 +79,12 @@ namespace WavCutter.Tests
                 Assert.Equal("01", Control<TextBox>("txFirstFileNum").Text);
 
                 SplitInForm();
+                ClickCell(3, 1);
                 Main.Close();
                 Assert.Contains("TrackStartPos", Settings.Default.LastResult);
                 Start();
                 Assert.Equal(new[] { "01.wav", "02.wav", "03.wav" }, Names);
+                Assert.Equal(new object[] { true, false, true }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
                 Assert.Empty(Seen);
             });
         }
@@ -150,11 +152,23 @@ namespace WavCutter.Tests
                 Assert.Null(Grid.Rows[0].Cells[4].Value);
                 Assert.EndsWith("03.wav", FormWaveView.Instance(null).Text);
 
+                // Cancel on the confirmation keeps the result; OK turns the button into Cancel.
+                Track first = Cutter.Tracks.List[0];
+                Reply = f => f.DialogResult = DialogResult.Cancel;
+                SplitInForm();
+                Assert.Same(first, Cutter.Tracks.List[0]);
+                Reply = f => f.DialogResult = DialogResult.OK;
+                Ui.Call(Main, "BtnSplitWavFile_Click", null, EventArgs.Empty);
+                Assert.True(Control<Button>("btnSplitWavFile").Enabled);
+                Assert.False(Control<Button>("btnDoWriteSplitFiles").Enabled);
+                WaitForSplit();
+
                 string text = Path.Combine(Wav.Dir, "text.wav");
                 File.WriteAllText(text, "not a wav file");
                 Ui.Call(Main, "SetWavFile", text);
                 SplitInForm();
                 Assert.Contains(Resources.msg_InvalidWavHeader, Seen.Last());
+                Mouse(FormWaveView.Instance(null), "Down", MouseButtons.Left, 100);   // the cleared view ignores it
             });
         }
 
@@ -224,9 +238,24 @@ namespace WavCutter.Tests
                 Mouse(view, "Up", MouseButtons.Left, 280);
                 Assert.Equal(start + 20 * perPixel, track.StartPos);
 
+                // Moving the start earlier takes the frames from the previous track, not the next.
+                Track prev = Cutter.Tracks.List[0], next = Cutter.Tracks.List[2];
+                int prevFrames = prev.LoudCount + prev.SilentCount, nextLoud = next.LoudCount, nextSilent = next.SilentCount;
+                Mouse(view, "Down", MouseButtons.Left, 300);
+                Mouse(view, "Up", MouseButtons.Left, 310);
+                Assert.Equal(start + 10 * perPixel, track.StartPos);
+                Assert.Equal(prevFrames - 10 * perPixel, prev.LoudCount + prev.SilentCount);
+                Assert.Equal(new[] { nextLoud, nextSilent }, new[] { next.LoudCount, next.SilentCount });
+
                 Mouse(view, "Down", MouseButtons.Left, 300);
                 Mouse(view, "Up", MouseButtons.Left, 300 + start / perPixel + 40);
-                Assert.Equal(start + 20 * perPixel, track.StartPos);
+                Assert.Equal(start + 10 * perPixel, track.StartPos);
+                Assert.EndsWith(Resources.msg_InvalidDestPos, view.Text);
+
+                ClickCell(0, 2);   // nor past the previous track's start
+                Mouse(view, "Down", MouseButtons.Left, 300);
+                Mouse(view, "Up", MouseButtons.Left, 300 + (next.StartPos - track.StartPos) / perPixel + 20);
+                Assert.Equal(start + 10 * perPixel, track.StartPos);
                 Assert.EndsWith(Resources.msg_InvalidDestPos, view.Text);
             });
         }
@@ -246,6 +275,16 @@ namespace WavCutter.Tests
                 Ui.Call(view, "splitToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "01.wav", "02.wav", "03.wav", "04.wav" }, Names);
                 Assert.Equal(track.StartPos + 50 * (track.SampleBufLen / width), Cutter.Tracks.List[2].StartPos);
+
+                Mouse(view, "Down", MouseButtons.Right, width / 2 - 50);   // before the track's start
+                Ui.Call(view, "splitToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(4, Cutter.TrackCount);
+                Assert.Contains(Resources.msg_InvalidSplitPos, Seen.Last());
+
+                ClickCell(0, 0);
+                Mouse(view, "Down", MouseButtons.Right, width / 2 + 30);
+                Ui.Call(view, "splitToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(30 * (track.SampleBufLen / width), Cutter.Tracks.List[1].StartPos - Cutter.Tracks.List[0].StartPos);
             });
         }
 
@@ -254,23 +293,38 @@ namespace WavCutter.Tests
         {
             Ui.Run(() =>
             {
-                int splitAt = 0;
+                int splitAt = 0, played = 0, perPixel = 0, frames = 0;
                 Reply = f =>
                 {
                     if (!(f is FormSplitTrack)) { f.DialogResult = DialogResult.OK; return; }
-                    Mouse((FormSplitTrack)f, "Down", MouseButtons.Left, 400);
-                    Mouse((FormSplitTrack)f, "Move", MouseButtons.Left, 350);
-                    Mouse((FormSplitTrack)f, "Up", MouseButtons.Left, 350);
+                    var view = (FormSplitTrack)f;
+                    Mouse(view, "Down", MouseButtons.Left, 400);
+                    Mouse(view, "Move", MouseButtons.Left, 350);
+                    Mouse(view, "Up", MouseButtons.Left, 350);
                     splitAt = (int)Ui.Call(f, "splitOffset");
+                    var player = (System.Media.SoundPlayer)typeof(Track).GetField("Player", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+                    played = (((MemoryStream)player.Stream).ToArray().Length - 44) / 4;
+                    var picture = Ui.Get<PictureBox>(f, "pictureBox1");
+                    int left = picture.Left, half = picture.ClientSize.Width / 2;
+                    perPixel = frames / picture.Width;
+
+                    Mouse(view, "Down", MouseButtons.Left, 0);   // all the way left: the track's end
+                    Mouse(view, "Up", MouseButtons.Left, -2 * half);
+                    Ui.Call(f, "btnSplit_Click", null, EventArgs.Empty);
+                    Mouse(view, "Down", MouseButtons.Left, 0);
+                    Mouse(view, "Up", MouseButtons.Left, left + half);
                     Ui.Call(f, "btnSplit_Click", null, EventArgs.Empty);
                 };
                 Start();
                 SplitInForm();
+                frames = Cutter.Tracks.List[0].SampleCount;
                 ClickCell(5, 0);
                 Assert.Equal(4, Cutter.TrackCount);
                 Assert.Equal(4, Grid.Rows.Count);
                 Assert.InRange(splitAt, Wav.Frames(2), Wav.Frames(4));
                 Assert.Equal(splitAt, Cutter.Tracks.List[1].StartPos);
+                Assert.InRange(played, frames - splitAt - 2 * perPixel, frames - splitAt);   // from the split point on
+                Assert.Contains(Resources.msg_InvalidSplitPos, Seen.Last());
             });
         }
 
