@@ -403,9 +403,6 @@ namespace WavCutter {
                 throw new Exception(Properties.Resources.msg_InvalidSplitPos);
             }
             int newPos = StartPos+nextTrackOffset;
-            if(newPos < 0) {
-                throw new Exception(Properties.Resources.msg_InvalidSplitPos);
-            }
             var newTrack = new Track(newPos, Owner);
             // Gives the new track a loud count of MinLoudSec worth of samples.
             newTrack.LoudCount = (int)(Config.MinLoudSec.Value * WavCutter.FMT.nSamplesPerSec);
