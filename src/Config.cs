@@ -84,7 +84,7 @@ namespace WavCutter {
 		/// </summary>
 		public static string Version { get { return Settings.Default.Ver; } }
 
-		public static void ReadDefaulValues() {
+		public static void ReadDefaultValues() {
 			foreach (Item item in Items) {
 				item.Read();
 			}
@@ -100,7 +100,7 @@ namespace WavCutter {
 		/// <summary>
 		/// 全項目を初期値に戻す（保存はしない）
 		/// </summary>
-		public static void ResetWithInitilaValues() {
+		public static void ResetWithInitialValues() {
 			foreach (Item item in Items) {
 				item.Reset();
 			}

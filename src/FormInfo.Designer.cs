@@ -67,7 +67,7 @@ namespace WavCutter
             resources.ApplyResources(this.btnOpenEmail, "btnOpenEmail");
             this.btnOpenEmail.Name = "btnOpenEmail";
             this.btnOpenEmail.UseVisualStyleBackColor = true;
-            this.btnOpenEmail.Click += new System.EventHandler(this.btnOpenEmai_Click);
+            this.btnOpenEmail.Click += new System.EventHandler(this.BtnOpenEmail_Click);
             // 
             // FormInfo
             // 

@@ -90,7 +90,7 @@ namespace WavCutter
             }
         }
 
-        private void btnOpenEmai_Click(object sender, EventArgs e)
+        private void BtnOpenEmail_Click(object sender, EventArgs e)
         {
             try
             {

@@ -35,7 +35,7 @@ namespace WavCutter
             this.btnWaveForm = new System.Windows.Forms.Button();
             this.btnSettings = new System.Windows.Forms.Button();
             this.btnDoWriteSplitFiles = new System.Windows.Forms.Button();
-            this.btnSearhOutFolder = new System.Windows.Forms.Button();
+            this.btnSearchOutFolder = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.txOutFolder = new System.Windows.Forms.TextBox();
             this.btnSearchWavFile = new System.Windows.Forms.Button();
@@ -99,13 +99,13 @@ namespace WavCutter
             this.btnDoWriteSplitFiles.UseVisualStyleBackColor = true;
             this.btnDoWriteSplitFiles.Click += new System.EventHandler(this.BtnWriteOutFiles_Click);
             // 
-            // btnSearhOutFolder
+            // btnSearchOutFolder
             // 
-            resources.ApplyResources(this.btnSearhOutFolder, "btnSearhOutFolder");
-            this.btnSearhOutFolder.Name = "btnSearhOutFolder";
-            this.toolTip1.SetToolTip(this.btnSearhOutFolder, resources.GetString("btnSearhOutFolder.ToolTip"));
-            this.btnSearhOutFolder.UseVisualStyleBackColor = true;
-            this.btnSearhOutFolder.Click += new System.EventHandler(this.BtnSearchOutFolder_Click);
+            resources.ApplyResources(this.btnSearchOutFolder, "btnSearchOutFolder");
+            this.btnSearchOutFolder.Name = "btnSearchOutFolder";
+            this.toolTip1.SetToolTip(this.btnSearchOutFolder, resources.GetString("btnSearchOutFolder.ToolTip"));
+            this.btnSearchOutFolder.UseVisualStyleBackColor = true;
+            this.btnSearchOutFolder.Click += new System.EventHandler(this.BtnSearchOutFolder_Click);
             // 
             // label3
             // 
@@ -367,7 +367,7 @@ namespace WavCutter
             this.Controls.Add(this.btnWaveForm);
             this.Controls.Add(this.btnSettings);
             this.Controls.Add(this.btnDoWriteSplitFiles);
-            this.Controls.Add(this.btnSearhOutFolder);
+            this.Controls.Add(this.btnSearchOutFolder);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.txOutFolder);
             this.Controls.Add(this.btnSearchWavFile);
@@ -395,7 +395,7 @@ namespace WavCutter
         private System.Windows.Forms.Button btnWaveForm;
         private System.Windows.Forms.Button btnSettings;
         private System.Windows.Forms.Button btnDoWriteSplitFiles;
-        private System.Windows.Forms.Button btnSearhOutFolder;
+        private System.Windows.Forms.Button btnSearchOutFolder;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txOutFolder;
         private System.Windows.Forms.Button btnSearchWavFile;

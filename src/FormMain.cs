@@ -41,7 +41,7 @@ namespace WavCutter
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-            Config.ReadDefaulValues();
+            Config.ReadDefaultValues();
             txWavFile.Text = Properties.Settings.Default.WavFile;
             txOutFolder.Text = Properties.Settings.Default.OutFolder;
             txFirstFileNum.Text = Track.NumToFileNum((int)Config.FirstFileNum.Value);
@@ -293,7 +293,7 @@ namespace WavCutter
             btnSplitWavFile.Enabled = txFirstFileNum.Enabled = dataGridView1.Enabled = state;
             btnWaveForm.Enabled = state;
             btnSettings.Enabled = state;
-            btnSearhOutFolder.Enabled = state;
+            btnSearchOutFolder.Enabled = state;
             btnSearchWavFile.Enabled = state;
             btnPlayBack.Enabled = state;
             btnDoWriteSplitFiles.Enabled = state;
@@ -304,7 +304,7 @@ namespace WavCutter
             txFirstFileNum.Enabled = enabled;
             settingsMenuItem.Enabled = btnSettings.Enabled = enabled;
             searchWavFileMenuItem.Enabled = btnSearchWavFile.Enabled = enabled;
-            searchOutFolderMenuItem.Enabled = btnSearhOutFolder.Enabled = enabled;
+            searchOutFolderMenuItem.Enabled = btnSearchOutFolder.Enabled = enabled;
             // Splitting is allowed only when the path ends in .wav, whatever the case of its
             // letters.
             splitWavFileMenuItem.Enabled = equalDivisionMenuItem.Enabled = btnSplitWavFile.Enabled = (enabled && txWavFile.Text.ToLower().EndsWith(".wav"));

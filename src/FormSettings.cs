@@ -41,7 +41,7 @@ namespace WavCutter
 			InitializeComponent();
 
 			// Values must be loaded before the grid is filled.
-			Config.ReadDefaulValues();
+			Config.ReadDefaultValues();
 			SetGridView();
 		}
 
@@ -152,7 +152,7 @@ namespace WavCutter
 				this.btnUndoChanges.Enabled = this.btnSave.Enabled = false;
 				this.Changed = false;
 				// Reloads what was just saved so Config matches storage.
-				Config.ReadDefaulValues();
+				Config.ReadDefaultValues();
 
 				//Check buffer size sec changed, if so, need to re-read wave files
 				if (Config.SampleBufSecChanged )
@@ -181,7 +181,7 @@ namespace WavCutter
 
 				// Nothing is saved yet. Changed stays true, so closing still asks for
 				// confirmation.
-				Config.ResetWithInitilaValues();
+				Config.ResetWithInitialValues();
 				this.SetGridView();
 				this.btnUndoChanges.Enabled = this.btnSave.Enabled = true;
 				this.Changed = true;
@@ -204,7 +204,7 @@ namespace WavCutter
 				}
 
 				// Discards unsaved edits by reloading the saved values.
-				Config.ReadDefaulValues();
+				Config.ReadDefaultValues();
 				this.SetGridView();
 				this.btnUndoChanges.Enabled = this.btnSave.Enabled = false;
 				this.Changed = false;

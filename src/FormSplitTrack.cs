@@ -60,7 +60,7 @@ namespace WavCutter
         {
             StopProgressMonitor();
             Track.Pause(false);
-            this.FullTrackSamleBuf = null;
+            this.FullTrackSampleBuf = null;
 
             // Placement is saved only while the window is still visible.
             if (Visible)
@@ -89,7 +89,7 @@ namespace WavCutter
             // offset, this is the picture's Left in samples, and it is negative once the picture
             // has moved left.
             int offset = (int)((_pictureBox1.Left - 1) * _SamplePerPixel);
-            track.Play(FullTrackSamleBuf, offset, this);
+            track.Play(FullTrackSampleBuf, offset, this);
         }
 
         private void LocationXCheck(int x)
@@ -100,14 +100,14 @@ namespace WavCutter
                 // difference from PrevMouseX is the step since the last move.
                 var newLeft = pictureBox1.Left + (x - PrevMouseX.Value);
                 // The picture can never move more than half its client width past either side.
-                var cliant = pictureBox1.ClientSize.Width / 2;
-                if (newLeft > cliant)
+                var halfWidth = pictureBox1.ClientSize.Width / 2;
+                if (newLeft > halfWidth)
                 {
-                    pictureBox1.Left = cliant;
+                    pictureBox1.Left = halfWidth;
                 }
-                else if (newLeft < -cliant)
+                else if (newLeft < -halfWidth)
                 {
-                    pictureBox1.Left = -cliant;
+                    pictureBox1.Left = -halfWidth;
                 }
                 else
                 {
@@ -176,7 +176,7 @@ namespace WavCutter
                 // Both buttons are disabled first so another click cannot start a second split
                 // while this one runs.
                 btnCancel.Enabled = btnSplit.Enabled = false;
-                track.SplitTrack(FullTrackSamleBuf, splitOffset());
+                track.SplitTrack(FullTrackSampleBuf, splitOffset());
                 wavCutter.RefreshSampleBuffers();
                 FormMain.Instance.SetSplitFileGridView(true);
                 FormMain.Instance.BtnWaveForm_Click(null, null);

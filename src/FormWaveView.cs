@@ -17,7 +17,7 @@ namespace WavCutter
         /// <summary>
         /// Picture position and track offset taken at mouse down, restored when a move is refused.
         /// </summary>
-        int PrevPicuterBoxLeft;
+        int PrevPictureBoxLeft;
         int PrevSampleBufPositionOffset;
 
         private System.ComponentModel.IContainer components = null;
@@ -193,7 +193,7 @@ namespace WavCutter
             }
 
             // Kept before anything changes so MouseUp can undo a refused move.
-            PrevPicuterBoxLeft = pictureBox1.Left;
+            PrevPictureBoxLeft = pictureBox1.Left;
             PrevSampleBufPositionOffset = track.SampleBufPositionOffset;
             if (e.Button == MouseButtons.Right)
             {
@@ -242,7 +242,7 @@ namespace WavCutter
                 // Any exception while applying the move puts back the old position and offset,
                 // reports the refused position in the title and restarts playback from the
                 // restored offset.
-                pictureBox1.Left = PrevPicuterBoxLeft;
+                pictureBox1.Left = PrevPictureBoxLeft;
                 track.SampleBufPositionOffset = PrevSampleBufPositionOffset;
                 this.Text = FormTitle + track.FileName + " " + Resources.msg_InvalidDestPos;
                 track.Play(track.SampleBuf, track.SampleBufPositionOffset, this);

@@ -84,7 +84,7 @@ namespace WavCutter
 		/// Indexed [frame, channel]. Once stored, later calls with a null buffer redraw this
 		/// whole-track buffer instead of the track window.
 		/// </summary>
-		protected short[,] FullTrackSamleBuf;
+		protected short[,] FullTrackSampleBuf;
 		/// <summary>
 		/// There is one timer for all views, created on first start and reused. It always drives
 		/// CurrentWaveView.
@@ -177,9 +177,9 @@ namespace WavCutter
 			
 			bool drawDashedLine = false;
 			int samplesPerPixel = SamplesPerPixel;
-			if (sampleBuf == null && this.FullTrackSamleBuf != null)
+			if (sampleBuf == null && this.FullTrackSampleBuf != null)
 			{
-				sampleBuf = this.FullTrackSamleBuf;
+				sampleBuf = this.FullTrackSampleBuf;
 			}
 
 			if (sampleBuf == null)
@@ -198,7 +198,7 @@ namespace WavCutter
 			}
 			else
 			{
-				this.FullTrackSamleBuf = sampleBuf;
+				this.FullTrackSampleBuf = sampleBuf;
 				// Length counts both channels. Example: 2,000,000 elements are 1,000,000 frames,
 				// which over 1000 px gives 1000 per pixel.
 				samplesPerPixel = sampleBuf.Length / 2 / this._pictureBox1.Width;

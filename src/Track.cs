@@ -216,10 +216,10 @@ namespace WavCutter {
 
         private static SoundPlayer Player = null;
         private static FormWaveViewBase CurrentWaveView = null;
-        public static void Pause(bool stppProgressMonitor) {
+        public static void Pause(bool stopProgressMonitor) {
             if(Player != null) {
                 Player.Stop();
-                if(stppProgressMonitor)
+                if(stopProgressMonitor)
                     FormWaveViewBase.StopProgressMonitor();
             }
         }

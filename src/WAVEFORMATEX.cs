@@ -72,9 +72,9 @@ namespace WavCutter {
 		/// <exception cref="Exception"></exception>
 		public void HeaderCheck(BinaryReader br) {
 			//ファイル識別子を確認
-			char[] fireSig = br.ReadChars(4);
-			if (new string(fireSig) != "RIFF") {
-				throw new Exception(Resources.msg_InvalidWavHeader + "\nfile id: " + new string(fireSig) + " should be \"RIFF\"");
+			char[] fileSig = br.ReadChars(4);
+			if (new string(fileSig) != "RIFF") {
+				throw new Exception(Resources.msg_InvalidWavHeader + "\nfile id: " + new string(fileSig) + " should be \"RIFF\"");
 			}
 			int fileLength = br.ReadInt32();
 			// A zero RIFF length on a file longer than its 8-byte preamble is accepted and flagged

@@ -234,7 +234,7 @@ namespace WavCutter {
 			}
 			// The caller's read position is saved because filling the new track moves the shared
 			// stream.
-			long seekPreserv = br.BaseStream.Position;
+			long bkSeekPos = br.BaseStream.Position;
 			// The split point is where the trailing silence starts, e.g. start 1000, 500 samples,
 			// 200 silent gives 1300.
 			int destPos = track.StartPos + track.SampleCount - silentTrailerCount;
@@ -243,7 +243,7 @@ namespace WavCutter {
 			br.BaseStream.Seek(newTrack.SeekPos , SeekOrigin.Begin);
 			newTrack.CopySamples(br);
 			//サンプルデータを読み込んだ後なので、読み取りポジション位置を戻しておく
-			br.BaseStream.Seek(seekPreserv ,SeekOrigin.Begin);
+			br.BaseStream.Seek(bkSeekPos ,SeekOrigin.Begin);
 		}
 
 		/// <summary>

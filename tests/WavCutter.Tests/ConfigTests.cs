@@ -32,10 +32,10 @@ namespace WavCutter.Tests
             Assert.True(Settings.Default.UpdateCheck);
 
             Config.SampleBufSec.SetValueWithString("7");
-            Config.ReadDefaulValues();
+            Config.ReadDefaultValues();
             Assert.Equal(5u, Config.SampleBufSec.Value);
 
-            Config.ResetWithInitilaValues();
+            Config.ResetWithInitialValues();
             Assert.Equal(new object[] { 1u, 99u, 60u, 2.0, 300u, 1.0, 10u, false, false, true, true },
                 Array.ConvertAll(Config.Items, i => i.ValueAsObject));
             Assert.Equal(5u, Settings.Default.SampleBufSec);

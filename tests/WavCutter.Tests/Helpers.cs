@@ -175,7 +175,7 @@ namespace WavCutter.Tests
 
         protected TestBase()
         {
-            Config.ResetWithInitilaValues();
+            Config.ResetWithInitialValues();
             Config.UpdateCheck.SetValueWithString("False");
             Config.SaveValues();
             Properties.Settings.Default.Ver = "1.2";   // as Program.Main stores it
