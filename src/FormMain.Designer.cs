@@ -43,8 +43,8 @@ namespace WavCutter
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.FileName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Time = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.LoudCount = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.SilentCount = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.Silent = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.Output = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Join = new System.Windows.Forms.DataGridViewButtonColumn();
             this.Split = new System.Windows.Forms.DataGridViewButtonColumn();
             this.label1 = new System.Windows.Forms.Label();
@@ -142,8 +142,8 @@ namespace WavCutter
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.FileName,
             this.Time,
-            this.LoudCount,
-            this.SilentCount,
+            this.Silent,
+            this.Output,
             this.Join,
             this.Split});
             this.dataGridView1.MultiSelect = false;
@@ -172,19 +172,19 @@ namespace WavCutter
             this.Time.ReadOnly = true;
             this.Time.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // LoudCount
+            // Silent
             // 
-            resources.ApplyResources(this.LoudCount, "LoudCount");
-            this.LoudCount.Name = "LoudCount";
-            this.LoudCount.ReadOnly = true;
-            this.LoudCount.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            resources.ApplyResources(this.Silent, "Silent");
+            this.Silent.Name = "Silent";
+            this.Silent.ReadOnly = true;
+            this.Silent.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             // 
-            // SilentCount
+            // Output
             // 
-            resources.ApplyResources(this.SilentCount, "SilentCount");
-            this.SilentCount.Name = "SilentCount";
-            this.SilentCount.ReadOnly = true;
-            this.SilentCount.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            resources.ApplyResources(this.Output, "Output");
+            this.Output.Name = "Output";
+            this.Output.ReadOnly = true;
+            this.Output.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             // 
             // Join
             // 
@@ -419,8 +419,8 @@ namespace WavCutter
         private System.Windows.Forms.ToolStripMenuItem searchOutFolderMenuItem;
         private System.Windows.Forms.DataGridViewTextBoxColumn FileName;
         private System.Windows.Forms.DataGridViewTextBoxColumn Time;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn LoudCount;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn SilentCount;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Silent;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Output;
         private System.Windows.Forms.DataGridViewButtonColumn Join;
         private System.Windows.Forms.DataGridViewButtonColumn Split;
         private System.Windows.Forms.ToolStripMenuItem editMenuItem;

@@ -23,8 +23,8 @@ namespace WavCutter
             WavCutter = global::WavCutter.WavCutter.Instance;
             this.Shown += FormMain_Shown;
             AllowDrop = true;
-            DragEnter += new DragEventHandler(Form1_DragEnter);
-            DragDrop += new DragEventHandler(Form1_DragDrop);
+            DragEnter += new DragEventHandler(FormMain_DragEnter);
+            DragDrop += new DragEventHandler(FormMain_DragDrop);
 
             worker.DoWork += OnDoWork;
             worker.RunWorkerCompleted += OnCompleted;
@@ -130,7 +130,7 @@ namespace WavCutter
 
         // Button Events --------------------------------------------
         //. Drag&Drop
-        private void Form1_DragEnter(object sender, DragEventArgs e)
+        private void FormMain_DragEnter(object sender, DragEventArgs e)
         {
             // Drops are ignored while the browse button is disabled, which is during a split or a
             // write.
@@ -139,7 +139,7 @@ namespace WavCutter
                 e.Effect = DragDropEffects.Copy;
         }
 
-        private void Form1_DragDrop(object sender, DragEventArgs e)
+        private void FormMain_DragDrop(object sender, DragEventArgs e)
         {
             if (btnSearchWavFile.Enabled == false) return;
             var files = (string[])e.Data.GetData(DataFormats.FileDrop);
@@ -492,14 +492,14 @@ namespace WavCutter
         {
             try
             {
-                FormWaveView formWaveViewNew = FormWaveView.Instance(WavCutter);
-                formWaveViewNew.WindowState = FormWindowState.Normal;
-                formWaveViewNew.Show();
-                formWaveViewNew.BringToFront();
+                FormWaveView formWaveView = FormWaveView.Instance(WavCutter);
+                formWaveView.WindowState = FormWindowState.Normal;
+                formWaveView.Show();
+                formWaveView.BringToFront();
                 if (dataGridView1.CurrentCell != null)
                 {
                     var track = (Track)dataGridView1.CurrentRow.Tag;
-                    formWaveViewNew.DrawWaveImage(track, null);
+                    formWaveView.DrawWaveImage(track, null);
                 }
             }
             catch (Exception ex)

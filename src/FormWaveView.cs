@@ -259,7 +259,7 @@ namespace WavCutter
                     // SamplesPerPixel 500, X 600, Left 0 and Width 800, 500 * (600 + 0 - 400) =
                     // 100,000.
                     var offset = SamplesPerPixel * (RightMouseLocation.X + pictureBox1.Left - (pictureBox1.Width / 2));
-                    track.SplitTrack2(offset);
+                    track.SplitTrackAt(offset);
                     wavCutter.RefreshSampleBuffers();
                     FormMain.Instance.SetSplitFileGridView(true);
                 }

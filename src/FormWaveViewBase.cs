@@ -252,9 +252,9 @@ namespace WavCutter
 
                 // Pixels per second, one dashed line per second. Example: 800 px over 10 s is 80
                 // px. With 0 s this is infinity, and only the line at 0 is drawn.
-                double sec = (double)this._pictureBox1.Width / PlayBackSec;
+                double pxPerSec = (double)this._pictureBox1.Width / PlayBackSec;
 
-                for ( double px = 0; px < this._pictureBox1.Width -1; px += sec  ){
+                for ( double px = 0; px < this._pictureBox1.Width -1; px += pxPerSec  ){
                     int dX = (int)Math.Round( px );
                     g.DrawLine( dashedLinePen, dX, 0, dX, this._pictureBox1.Height );
                 }
@@ -407,11 +407,11 @@ namespace WavCutter
 			{
 				int newPosition = SamplesPerPixel * this._pictureBox1.Left;
 
-				int samplesPerPixel = track.SetSampleBufPositionOffset( newPosition );
+				int offset = track.SetSampleBufPositionOffset( newPosition );
 				
 				// Redraw when the track returns a value other than the one requested, or when it
 				// asks for a refresh.
-				if (newPosition != samplesPerPixel ||
+				if (newPosition != offset ||
 					track.NeedsSampleBufRefresh() )
 				{
 					//Refresh sample buffers and draw waveform image

@@ -174,16 +174,16 @@ namespace WavCutter {
                 // the window fits.
                 UnfilledTail = (int)(br.BaseStream.Position-br.BaseStream.Length)/WavCutter.FMT.BytesPerSample + bufLen - Math.Max(UnfilledTop, 0);
                 long lTail = UnfilledTail <= 0 ? bufLen : bufLen - UnfilledTail;
-                Sample waveFmt = Sample.GetInstance();
+                Sample sample = Sample.GetInstance();
                 for(int i = 0; i < bufLen; i++) {
                     try {
                         if(i < UnfilledTop || i >= lTail) {
                             SampleBuf[i, 0] = 0;
                             SampleBuf[i, 1] = 0;
                         } else {
-                            waveFmt.Set(br);
-                            SampleBuf[i, 0] = waveFmt.L;
-                            SampleBuf[i, 1] = waveFmt.R;
+                            sample.Set(br);
+                            SampleBuf[i, 0] = sample.L;
+                            SampleBuf[i, 1] = sample.R;
                         }
                     } catch(Exception) { break; }
                 }
@@ -200,13 +200,13 @@ namespace WavCutter {
         public short[,] CopyFullTrackSamples(BinaryReader br) {
             int bufLen = SampleCount;
             short[,] track = new short[bufLen, 2];
-            Sample waveFmt = Sample.LR.GetInstance();
+            Sample sample = Sample.LR.GetInstance();
             try {
                 br.BaseStream.Seek(SeekPos, SeekOrigin.Begin);
                 for(int i = 0; i < bufLen; i++) {
-                    waveFmt.Set(br);
-                    track[i, 0] = waveFmt.L;
-                    track[i, 1] = waveFmt.R;
+                    sample.Set(br);
+                    track[i, 0] = sample.L;
+                    track[i, 1] = sample.R;
                 }
             } catch (Exception) { }
             finally { if(br != null) br.Close(); }
@@ -318,10 +318,10 @@ namespace WavCutter {
             }
             if(startIndex < 0 || endIndex >= SampleBufLen) return;
 
-            Sample waveFmt = Sample.GetInstance();
+            Sample sample = Sample.GetInstance();
             for(; startIndex < endIndex; startIndex++) {
-                waveFmt.Set(SampleBuf[startIndex, 0], SampleBuf[startIndex, 1]);
-                if(waveFmt.Max > WavCutter.SilentLevel) ++loudCount;
+                sample.Set(SampleBuf[startIndex, 0], SampleBuf[startIndex, 1]);
+                if(sample.Max > WavCutter.SilentLevel) ++loudCount;
                 else ++silentCount;
             }
             if(diff > 0) {    // SampleBufPositionOffset move backward
@@ -343,13 +343,13 @@ namespace WavCutter {
         public void RenewCounts(BinaryReader br) {
             LoudCount = SilentCount = 0;
             int half = SampleBufLen/2;
-            Sample waveFmt = Sample.GetInstance();
+            Sample sample = Sample.GetInstance();
             long bkSeekPos = br.BaseStream.Position;
             try {
                 br.BaseStream.Position = SeekPos;
                 for(int i = 0; i < SampleCount; i++) {
-                    waveFmt.Set(br);
-                    if(waveFmt.Max > WavCutter.SilentLevel) ++LoudCount;
+                    sample.Set(br);
+                    if(sample.Max > WavCutter.SilentLevel) ++LoudCount;
                     else ++SilentCount;
                     // Stops early once the track is known to be non-silent after half a buffer.
                     // The counts are then partial.
@@ -397,7 +397,7 @@ namespace WavCutter {
             var newTrack = new Track(StartPos+offset, Owner);
             newTrack.InsertAfter(this);
         }
-        public void SplitTrack2(int nextTrackOffset) {
+        public void SplitTrackAt(int nextTrackOffset) {
             // The new track must start inside this one, as it is linked in after it.
             if(nextTrackOffset < MinTrackLength || nextTrackOffset > SampleCount-MinTrackLength) {
                 throw new Exception(Properties.Resources.msg_InvalidSplitPos);

@@ -123,7 +123,7 @@ namespace WavCutter.Tests
             Ui.Run(() =>
             {
                 Start();
-                Action<string> drop = path => Ui.Call(Main, "Form1_DragDrop", null, new DragEventArgs(
+                Action<string> drop = path => Ui.Call(Main, "FormMain_DragDrop", null, new DragEventArgs(
                     new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 string other = Wav.Write("other.wav", new double[] { 2 });
                 drop(other);
