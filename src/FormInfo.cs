@@ -72,7 +72,6 @@ namespace WavCutter
             var readmepath = appdir + @"\ReadMe.txt";
             if (File.Exists(readmepath))
             {
-                var readme = File.ReadAllLines(readmepath);
                 this.txReadMe.Text = File.ReadAllText(readmepath);
             }
         }

@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WavCutter.Properties;
-using System.Collections.Concurrent;
-
-using TrackSampleBufType = System.Int16;
-using MixSampleBufType = System.Double;
 
 namespace WavCutter
 {

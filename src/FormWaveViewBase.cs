@@ -372,9 +372,7 @@ namespace WavCutter
 			if (CurrentWaveView == null)
 				return;
 
-			TimeSpan ts;
-			DateTime now = DateTime.Now;
-			ts = now.Subtract(ProgressStartTime);
+			TimeSpan ts = DateTime.Now.Subtract(ProgressStartTime);
 
             if (CurrentWaveView.track == null || ts.TotalSeconds >= CurrentWaveView.PlayBackSec)
             {

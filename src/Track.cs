@@ -402,10 +402,9 @@ namespace WavCutter {
             if(nextTrackOffset < MinTrackLength || nextTrackOffset > SampleCount-MinTrackLength) {
                 throw new Exception(Properties.Resources.msg_InvalidSplitPos);
             }
-            int newPos = StartPos+nextTrackOffset;
-            var newTrack = new Track(newPos, Owner);
+            var newTrack = new Track(StartPos+nextTrackOffset, Owner);
             // Gives the new track a loud count of MinLoudSec worth of samples.
-            newTrack.LoudCount = (int)(Config.MinLoudSec.Value * WavCutter.FMT.nSamplesPerSec);
+            newTrack.LoudCount = WavCutter.FMT.MinLoudCount;
             newTrack.InsertAfter(this);
         }
     }

@@ -45,7 +45,7 @@ namespace WavCutter {
 		public int BytesPerSample {
 			get {
 				// Integer division first: 24-bit stereo gives 24 / 8 * 2 = 6 bytes per frame.
-				return (int)(this.wBitsPerSample / 8 * this.nChannels);
+				return this.wBitsPerSample / 8 * this.nChannels;
 			}
 		}
 
